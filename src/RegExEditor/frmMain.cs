@@ -589,7 +589,6 @@ namespace RegExEditor
 																						 this.LibrarySaveMenu,
 																						 this.LibrarySaveAsMenu});
 			this.LibraryMenu.Text = "&Library";
-			this.LibraryMenu.Visible = false;
 			this.LibraryMenu.Select += new System.EventHandler(this.LibraryMenu_Select);
 			// 
 			// LibraryBrowseMenu
