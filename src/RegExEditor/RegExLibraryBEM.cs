@@ -23,9 +23,15 @@ namespace RegExEditor
 				xtr.XmlResolver = null;
 				XmlSerializer s = new XmlSerializer(typeof(RegExLibrary));
 
-				regExLibrary = (RegExLibrary)s.Deserialize(xtr);
-				xtr.Close();
-				sr.Close();
+				try
+				{
+					regExLibrary = (RegExLibrary)s.Deserialize(xtr);
+				}
+				finally
+				{
+					xtr.Close();
+					sr.Close();
+				}
 			}
 			else
 			{
@@ -40,8 +46,7 @@ namespace RegExEditor
 		{
 			string libFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"SampleVendor.example\RegExEditor\RegExLibrary.dat");
 
-			// The folder path is not created here, so writing fails if the directory does not
-			// exist.
+			Directory.CreateDirectory(Path.GetDirectoryName(libFilePath));
 			XmlTextWriter xmlWriter = new XmlTextWriter(libFilePath, Encoding.UTF8);
 
 			XmlSerializerNamespaces myNS = new XmlSerializerNamespaces();

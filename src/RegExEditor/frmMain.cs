@@ -955,7 +955,7 @@ namespace RegExEditor
 			bool hasAllTextSelected = txt.SelectionLength == txt.Text.Length;
 			RegExPopSelectAllMenu.Enabled = !hasAllTextSelected;
 
-			bool clipBoardHasText = (Clipboard.GetDataObject() != null);
+			bool clipBoardHasText = Clipboard.ContainsText();
 			RegExPopPasteMenu.Enabled = clipBoardHasText;
 		}
 

@@ -95,5 +95,19 @@ namespace RegExEditor.Tests
 			Assert.Equal(new[] { before[0].expression, @"\d{4}", before[2].expression }, after.Select(r => r.expression));
 			Assert.Equal(before[1].description, after[1].description);
 		}
+
+		[Fact]
+		public void SaveLibrary_CreatesTheMissingFolder()
+		{
+			RegExLibraryBEM BEM = new RegExLibraryBEM();
+			RegExLibrary library = new RegExLibrary();
+			library.regEx = new[] { new RegEx() };
+			library.regEx[0].name = "Digits";
+			library.regEx[0].expression = @"\d+";
+
+			BEM.SaveLibrary(library);
+
+			Assert.Equal(@"\d+", BEM.GetLibrary().regEx.Single().expression);
+		}
 	}
 }
