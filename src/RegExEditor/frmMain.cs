@@ -682,11 +682,11 @@ namespace RegExEditor
 				// An invalid pattern throws here and lands in the catch below as a message box,
 				// leaving the result box cleared.
 				var regExTest = new Regex(this.txtRegEx.Text, options);
-				var matches = regExTest.Match(this.txtTestText.Text);
+				var match = regExTest.Match(this.txtTestText.Text);
 				// Match looks for the first match anywhere in the text, not a whole-string match,
 				// unless the pattern is anchored. The default pattern ^$ matches only empty text,
 				// or an empty line when Multiline is set.
-				if(matches.Success)
+				if(match.Success)
 					this.txtResult.Text = "Match";
 				else
 					this.txtResult.Text = "No Match";
